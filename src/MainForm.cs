@@ -1142,6 +1142,9 @@ namespace wfintegrationFramework
             // are not reworked by the rx-frequency rules.
             chdt.RowChanged -= new DataRowChangeEventHandler(Chdt_RowChanged);
             chdt.ColumnChanged -= Chdt_ColumnChanged;
+            // Leaving the current cell first: Mono's grid otherwise keeps a stale current cell
+            // through the clear, and the next cell change or rebinding throws.
+            dgvChannel.CurrentCell = null;
             chdt.Rows.Clear();
             defaultfreq();
             path = Environment.CurrentDirectory + "\\" + modelstring + ".dat";
@@ -2663,6 +2666,16 @@ fre != 462.675 && fre != 462.7 && fre != 462.725)//非中继频率 功率特殊�
                 EditingControl = (DataGridViewTextBoxEditingControl)e.Control;
                 EditingControl.MaxLength = 8;
                 EditingControl.KeyPress += txtName_KeyPress;
+            }
+            // The rx frequency can be typed as well as picked, through cmbRxFreq_KeyPress. The
+            // other drop-downs share this editing control and stay pick-only.
+            if (e.Control is ComboBox)
+            {
+                var cmb = (ComboBox)e.Control;
+                bool isRxFreq = dgvChannel.CurrentCell.OwningColumn.Name == "rxfreq";
+                cmb.DropDownStyle = isRxFreq ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+                cmb.KeyPress -= cmbRxFreq_KeyPress;
+                if (isRxFreq) cmb.KeyPress += cmbRxFreq_KeyPress;
             }
         }
 

@@ -1,0 +1,12 @@
+#!/bin/bash
+# Builds the solution and sets up the printer's stand-in when it is missing: Debian's CUPS
+# with the cups-pdf printer as the default printer (no code). Used by start.sh and .ci/run.
+set -e
+cd "$(dirname "$0")/.."
+dotnet build wfintegrationFramework.slnx -nologo -v q
+pgrep -x cupsd >/dev/null || cupsd
+for i in $(seq 50); do lpstat -r >/dev/null 2>&1 && break; sleep 0.2; done
+if ! lpstat -p PDF >/dev/null 2>&1; then
+    lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd
+    lpadmin -d PDF
+fi
