@@ -1271,6 +1271,7 @@ namespace wfintegrationFramework
             {
                 MessageBox.Show(this, msg.ComOpenFail);
                 port.closePort();
+                return;
             }
             //写入开始
             btnRead.Enabled = false;

@@ -153,6 +153,15 @@ namespace wfintegrationFramework.Tests
         }
 
         [Fact]
+        public void WriteToAPortThatWontOpenStopsThere()
+        {
+            MainForm.port.ComName = Path.Combine(Path.GetTempPath(), "no-such-port");
+            var boxes = app.CloseDialogs(() => app.Click("btnWrite_Click"));
+            Assert.Contains("Com Open Fail !", FormHelper.Messages(boxes));
+            Assert.True(app.Get<Button>("btnWrite").Enabled);
+        }
+
+        [Fact]
         public void ExitClosesTheWindow()
         {
             app.Click("exitToolStripMenuItem_Click");

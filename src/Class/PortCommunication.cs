@@ -19,6 +19,8 @@ namespace wfintegrationFramework.Class
         private int reive_count = 0;
         //声明串口对象
         private static SerialPort sp;
+        // Mono's SerialPort never raises DataReceived, so there this timer calls the handler.
+        private static System.Threading.Timer monoReceiveTimer;
 
         //com号
         private string comName;
@@ -74,6 +76,10 @@ namespace wfintegrationFramework.Class
                 issingle = mode.linesingle == 0 ? false : true;
                 //打开串口
                 sp.Open();
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    monoReceiveTimer = new System.Threading.Timer(state => { lock (sp) serialPort_DataReceived(sp, null); }, null, 5, 5);
+                }
                 // Gives the device a short settle time after opening before the first command.
                 Thread.Sleep(100);
             }
@@ -91,6 +97,7 @@ namespace wfintegrationFramework.Class
                 // The handler is detached only while the port is open, then the pause lets a
                 // running handler finish before closing.
                 if (sp.IsOpen) sp.DataReceived -= new SerialDataReceivedEventHandler(serialPort_DataReceived);
+                if (monoReceiveTimer != null) monoReceiveTimer.Dispose();
                 Thread.Sleep(1000);
                 sp.Close();
             }
@@ -298,6 +305,8 @@ namespace wfintegrationFramework.Class
                 {
                     sSubKeys[i] = (string)rk.GetValue(sComPort[i]);
                 }
+                // Closed, so that Mono reads the key anew next time rather than from its cache.
+                rk.Close();
             }
             else
             {
