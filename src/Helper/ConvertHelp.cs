@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 
 namespace wfintegrationFramework.Helper
@@ -42,20 +43,10 @@ namespace wfintegrationFramework.Helper
         public static string DataTableToString(DataTable dt)
         {
             List<string> lines = new List<string>();
-            List<string> cells = new List<string>();
-            foreach (DataColumn col in dt.Columns)
-            {
-                cells.Add(col.ColumnName);
-            }
-            lines.Add(string.Join("\t", cells));
+            lines.Add(string.Join("\t", dt.Columns.Cast<DataColumn>().Select(col => col.ColumnName)));
             foreach (DataRow row in dt.Rows)
             {
-                cells.Clear();
-                foreach (DataColumn col in dt.Columns)
-                {
-                    cells.Add(row[col].ToString());
-                }
-                lines.Add(string.Join("\t", cells));
+                lines.Add(string.Join("\t", row.ItemArray));
             }
             return string.Join("\n", lines);
         }
