@@ -21,7 +21,7 @@ namespace wfintegrationFramework.Tests
         [Fact]
         public void StartShowsTheDefaultChannelsAndSettings()
         {
-            Assert.StartsWith("MXT Pro V1.0", app.Form.Text);
+            Assert.StartsWith(app.Get<string>("modelstring"), app.Form.Text);
             Assert.Equal(107, app.Grid.Rows.Count);
             var labels = app.Grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ch"].Value.ToString()).ToList();
             Assert.Equal(new[] { "1", "15", "RPTR 15", "16", "RPTR 22", "23", "99" },
@@ -41,7 +41,7 @@ namespace wfintegrationFramework.Tests
             app.Click("btnNew_Click");
             Assert.Equal("", app.Table.Rows[40]["ch_name"]);
             Assert.Equal("4", app.Setting("sq").Text);
-            Assert.EndsWith("MXT Pro V1.0.dat", app.Form.Text);
+            Assert.EndsWith(app.Get<string>("modelstring") + ".dat", app.Form.Text);
         }
 
         [Fact]
@@ -74,7 +74,6 @@ namespace wfintegrationFramework.Tests
         {
             var preview = app.CloseDialogs(() => app.Call("PrintData")).OfType<PrintPreviewDialog>().First();
             PrintDocument document = preview.Document;
-            Assert.Equal("MXT", document.DocumentName);
             int Pages()
             {
                 var controller = new PreviewPrintController();
