@@ -585,8 +585,9 @@ namespace wfintegrationFramework
                             {
                                 cmbct.Items.Add((i + 1).ToString());
                             }
-                            // The previous index is kept across the rebuild of the list.
-                            cmbct.SelectedIndex = index;
+                            // The previous index is kept across the rebuild of the list; an index
+                            // past the 99 entries becomes the last entry.
+                            cmbct.SelectedIndex = Math.Min(index, cmbct.Items.Count - 1);
                         }
                         else
                         {
@@ -1238,16 +1239,16 @@ namespace wfintegrationFramework
                 {
                     MessageBox.Show(msg.Connecttimeout);
                 }
-                // The progress bar is reset only after a completed or timed-out transfer.
-                baseBar.Value = 0;
-                btnRead.Enabled = true;
-                btnWrite.Enabled = true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(msg.ComOpenFail + ex.Message);
                 port.closePort();
             }
+            // The progress bar and the buttons are reset after any transfer, failed ones too.
+            baseBar.Value = 0;
+            btnRead.Enabled = true;
+            btnWrite.Enabled = true;
             dgvChannel.Select();
         }
 
@@ -1276,15 +1277,23 @@ namespace wfintegrationFramework
             //写入开始
             btnRead.Enabled = false;
             btnWrite.Enabled = false;
-            bool secess = await writeAsync();
-            port.closePort();
-            if (secess)
+            try
             {
-                MessageBox.Show(msg.Writecomplete);
+                bool secess = await writeAsync();
+                port.closePort();
+                if (secess)
+                {
+                    MessageBox.Show(msg.Writecomplete);
+                }
+                else
+                {
+                    MessageBox.Show(msg.Connecttimeout);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                MessageBox.Show(msg.Connecttimeout);
+                MessageBox.Show(msg.ComOpenFail + ex.Message);
+                port.closePort();
             }
             baseBar.Value = 0;
             btnRead.Enabled = true;
@@ -1847,6 +1856,8 @@ fre != 462.675 && fre != 462.7 && fre != 462.725)//非中继频率 功率特殊�
                 readmsg[rowcount] = await port.ReciveMsg(readbyte, model.Pagesize + 4, tokenSource.Token);
                 if (readmsg[rowcount] == null)
                 {
+                    chdt.RowChanged += new DataRowChangeEventHandler(Chdt_RowChanged);
+                    chdt.ColumnChanged += Chdt_ColumnChanged;
                     return false;
                 }
                 startadr += model.Pagesize;
@@ -1958,7 +1969,7 @@ fre != 462.675 && fre != 462.7 && fre != 462.725)//非中继频率 功率特殊�
                 }
             }
             // Cell locking is recomputed from the loaded values before the handlers are attached
-            // again. On a failed page the method returns early and the handlers stay detached.
+            // again. On a failed page the method returns early with the handlers attached again.
             ReadOnlyCell();
             chdt.RowChanged += new DataRowChangeEventHandler(Chdt_RowChanged);
             chdt.ColumnChanged += Chdt_ColumnChanged;
@@ -2254,8 +2265,9 @@ fre != 462.675 && fre != 462.7 && fre != 462.725)//非中继频率 功率特殊�
                                                         }
                                                     }
                                                     // The "dw" selection is kept by index across the
-                                                    // rebuild. Index 0 is "1" in both lists.
-                                                    cmbradio.SelectedIndex = index;
+                                                    // rebuild, or is the last entry where the list is
+                                                    // shorter. Index 0 is "1" in both lists.
+                                                    cmbradio.SelectedIndex = Math.Min(index, cmbradio.Items.Count - 1);
                                                 }
                                             }
                                         }
@@ -2666,6 +2678,7 @@ fre != 462.675 && fre != 462.7 && fre != 462.725)//非中继频率 功率特殊�
             {
                 EditingControl = (DataGridViewTextBoxEditingControl)e.Control;
                 EditingControl.MaxLength = 8;
+                EditingControl.KeyPress -= txtName_KeyPress;
                 EditingControl.KeyPress += txtName_KeyPress;
             }
             // The rx frequency can be typed as well as picked, through cmbRxFreq_KeyPress. The

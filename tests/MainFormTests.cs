@@ -146,9 +146,11 @@ namespace wfintegrationFramework.Tests
             app.Setting("repeat").SelectedIndex = 1;
             Assert.Equal(107, app.Setting("dw").Items.Count);
             Assert.Equal("RPTR 15", app.Setting("dw").Items[15]);
+            app.Setting("dw").SelectedIndex = 100;
             app.Setting("repeat").SelectedIndex = 0;
             Assert.Equal(99, app.Setting("dw").Items.Count);
             Assert.Equal("16", app.Setting("dw").Items[15]);
+            Assert.Equal("99", app.Setting("dw").Text);
         }
 
         [Fact]

@@ -49,6 +49,11 @@ namespace wfintegrationFramework.Tests
         public void WrittenChannelsAndSettingsReadBackFromTheRadio()
         {
             string memory = Path.Combine(dir, "radio.mem");
+            // Channel 1 on 462.5625 with power level 3, which the power list does not have.
+            var stored = new byte[65536];
+            new byte[] { 0x1B, 0x92, 0x24, 0xC4 }.CopyTo(stored, 8);
+            stored[20] = 0x06;
+            File.WriteAllBytes(memory, stored);
             string port = StartSocat("mono " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadioStandIn.exe") + " " + memory + " " + Path.Combine(dir, "ttyRadio"));
             Assert.Contains(port, PortCommunication.GetCom());
             using (var app = new FormHelper())
@@ -58,6 +63,10 @@ namespace wfintegrationFramework.Tests
                 var item = cmbCom.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == port);
                 app.Call("cmbCom_DropDownItemClicked", cmbCom, new ToolStripItemClickedEventArgs(item));
                 Assert.Equal(port, MainForm.port.ComName);
+
+                Assert.Contains("Com Open Fail !", string.Join(" ", FormHelper.Messages(app.CloseDialogs(() => app.Click("btnRead_Click")))));
+                Assert.True(app.Get<Button>("btnRead").Enabled);
+                Assert.Equal(0, app.Get<ToolStripProgressBar>("baseBar").Value);
 
                 var row = app.Table.Rows[60];
                 row["ch_name"] = "HOME";
@@ -71,7 +80,14 @@ namespace wfintegrationFramework.Tests
                 Assert.Equal(new byte[] { 0x1B, 0x92, 0x24, 0xC4 }, written.Skip(8).Take(4));
                 Assert.Equal(9, written[0xE000 + 7]);
 
+                // A name from a file that no radio byte can hold stops the write with a message.
+                row["ch_name"] = "\u03A9MEGA";
+                Assert.Contains("Com Open Fail !", string.Join(" ", FormHelper.Messages(app.CloseDialogs(() => app.Click("btnWrite_Click")))));
+                Assert.True(app.Get<Button>("btnWrite").Enabled);
+
                 app.Click("btnNew_Click");
+                app.Setting("repeat").SelectedIndex = 1;
+                app.Setting("dw").SelectedIndex = 100;
                 Assert.True(Run(app, "readAsync"));
                 Assert.Equal(new object[] { "HOME", "462.6000", "DCS 1   023", "High" },
                     new[] { "ch_name", "rxfreq", "rxctc", "txpower" }.Select(c => app.Table.Rows[60][c]).ToArray());
@@ -90,6 +106,25 @@ namespace wfintegrationFramework.Tests
                 var clock = Stopwatch.StartNew();
                 Assert.False(Run(app, "readAsync"));
                 Assert.True(clock.ElapsedMilliseconds >= app.Get<Model>("model").Timeouttime);
+            }
+        }
+
+        [Fact]
+        public async Task AWrongAnswerFailsAtOnce()
+        {
+            // cat sends every byte back, so each command is answered with itself.
+            MainForm.port.ComName = StartSocat("cat");
+            using (var app = new FormHelper())
+            {
+                var model = app.Get<Model>("model");
+                MainForm.port.openPort(model);
+                MainForm.port.openPort(model);
+                var clock = Stopwatch.StartNew();
+                var token = new CancellationTokenSource(model.Timeouttime).Token;
+                Assert.False(await MainForm.port.sendReceiveByte(model.Firstconn, model.Firstconnre, token));
+                Assert.False(await MainForm.port.sendReceiveByte(new byte[] { model.Writehead }, model.Response, token));
+                Assert.True(clock.ElapsedMilliseconds < model.Timeouttime);
+                MainForm.port.closePort();
             }
         }
     }

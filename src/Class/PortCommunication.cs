@@ -16,7 +16,7 @@ namespace wfintegrationFramework.Class
         /// to finish.
         /// </summary>
         private byte[] receive_buf = new byte[256];
-        private int reive_count = 0;
+        private volatile int reive_count = 0;
         //声明串口对象
         private static SerialPort sp;
         // Mono's SerialPort never raises DataReceived, so there this timer calls the handler.
@@ -55,12 +55,12 @@ namespace wfintegrationFramework.Class
             {
                 sp = new SerialPort(comName);
             }
-            else
+            else if (sp.IsOpen == false)
             {
                 sp.PortName = comName;
             }
-            // Settings and the handler are applied only when the port is closed; an open port
-            // keeps its earlier settings.
+            // The name, settings and the handler are applied only when the port is closed; an
+            // open port keeps its earlier name and settings.
             if (sp.IsOpen == false)
             {
                 //设置串口参数
@@ -177,7 +177,8 @@ namespace wfintegrationFramework.Class
                     }
                 }
                 istrue = isseme;
-                if(cancellationToken.IsCancellationRequested) return false;
+                // The buffer does not change any more, so a reply that differs fails at once.
+                if (istrue || cancellationToken.IsCancellationRequested) return false;
             }
             // Extra pause in single-line mode before the caller issues another command.
             if (issingle) Thread.Sleep(20);
@@ -238,7 +239,7 @@ namespace wfintegrationFramework.Class
                     }
                 }
                 istrue = isseme;
-                if (cancellationToken.IsCancellationRequested) return false;
+                if (istrue || cancellationToken.IsCancellationRequested) return false;
             }
             if (issingle) Thread.Sleep(20);
             return true;
